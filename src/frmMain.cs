@@ -72,9 +72,10 @@ namespace RefactoringMachine
 			if (validateReplace(false) == false)
 				return;
 
-			// The affected list is cleared first so that the count checked below holds only files
-			// from this run.
+			// The affected and not-affected lists are cleared first so that the count checked below
+			// and the lists saved after it hold only files from this run.
 			NOTCelIO.clearFilesAffected();
+			NOTCelIO.clearFilesNotAffected();
 			this.replaceFiles(false, chkChangeDirectoryName.Checked, chkChangeFileName.Checked );
 
 			// When nothing changed, no result files or last search are written. Any earlier
@@ -130,13 +131,14 @@ namespace RefactoringMachine
 				return false;
 			}
 
-			if (pBlnPreview == false)
+			if (pBlnPreview == false && this.chkPerformDifferentPlace.Checked == true)
 			{
 
 				// Rejects a target that starts with the source path, compared case-insensitively
 				// after trimming. For example, source "C:\Src" with target "c:\src\out" is
-				// refused, and so is the source itself. This check runs only for a real replace,
-				// because a preview never copies.
+				// refused, and so is the source itself. This check runs only for a real replace
+				// with the copy option on, because a preview never copies and a replace without
+				// the option works in place.
 				if (strDirectoryToPerformOperation.Trim().ToUpper().IndexOf(strPath.Trim().ToUpper()) == 0)
 				{
 					MessageBox.Show("Sorry, you can't copy the source directory to itself. Change the path and try again.");
@@ -146,9 +148,9 @@ namespace RefactoringMachine
 				else
 				{
 					try	{
-						// A successful validation copies the source tree into the workspace as a
-						// side effect. That makes validateReplace(false) the step that prepares
-						// the files before replaceFiles runs.
+						// With the copy option on, a successful validation copies the source tree
+						// into the workspace as a side effect. That makes validateReplace(false)
+						// the step that prepares the files before replaceFiles runs.
 						copyToRefactoringWorkspace();
 					}catch(Exception oExc){
 						// Only failures that escape copyToRefactoringWorkspace reach this catch.
@@ -237,7 +239,7 @@ namespace RefactoringMachine
 
 		private void saveFilesNotAffected()
 		{
-			ArrayList alFilesAffected = NOTCelIO.getFilesAffected();
+			ArrayList alFilesAffected = NOTCelIO.getFilesNotAffected();
 
 			if (alFilesAffected.Count > 0)
 			{
@@ -327,7 +329,7 @@ namespace RefactoringMachine
 			this.folderBrowserDialog1.ShowDialog();
 
 			this.txtDirectoryPath.Text = this.folderBrowserDialog1.SelectedPath;
-
+			LastSearch.Path = this.txtDirectoryPath.Text;
 		}
 
 		/// <summary>
@@ -503,7 +505,7 @@ namespace RefactoringMachine
 		{
 			folderBrowserDialog1.ShowDialog();
 			txtPerformDifferentPlace.Text = folderBrowserDialog1.SelectedPath;
-
+			LastSearch.PerformOperationInADifferentPlace = txtPerformDifferentPlace.Text;
 
 		}
 

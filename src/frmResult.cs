@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using STArt.Core.Home.GrpTelleRelIO.Control;
+using STArt.Core.Home.GrpOTCelIO.Control;
 
 namespace RefactoringMachine
 {
