@@ -264,6 +264,10 @@ namespace RefactoringMachine
 				}
 				DSResult.WriteXml("ResultNotAffected.xml");
 			}
+			// A run that affected every file drops the list of an earlier run, so it is not shown
+			// as this run's.
+			else if (NOTCelIO.fileExists("ResultNotAffected.xml") == true)
+				NOTCelIO.deleteFile("ResultNotAffected.xml");
 			NOTCelIO.clearFilesNotAffected();
 		}
 
