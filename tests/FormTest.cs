@@ -119,13 +119,26 @@ namespace RefactoringMachine.Tests
 				.SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).Single(item => item.Name == name).PerformClick());
 		}
 
+		/// <summary>The folder that the next folder dialog returns when it is closed with OK.</summary>
+		protected static void Choose(frmMain main, string folder)
+		{
+			((FolderBrowserDialog) typeof(frmMain).GetField("folderBrowserDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).SelectedPath = folder;
+		}
+
+		/// <summary>Activates the window again, as when a person comes back to it.</summary>
+		protected static void Activate(frmMain main)
+		{
+			typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { EventArgs.Empty });
+		}
+
 		protected static T Opened<T>() where T : Form
 		{
 			return Application.OpenForms.OfType<T>().Single();
 		}
 
 		/// <summary>
-		/// Runs the action, closing each message box it shows, so that none waits for a person.
+		/// Runs the action, closing each message box it shows and each folder dialog with OK, so
+		/// that none waits for a person.
 		/// </summary>
 		private static List<string> Messages(Action action)
 		{
@@ -139,6 +152,8 @@ namespace RefactoringMachine.Tests
 					shown.Add((string) oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox));
 					oBox.Close();
 				}
+				foreach (Form oDialog in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "DialogForm").ToList())
+					oDialog.DialogResult = DialogResult.OK;
 			};
 			timer.Start();
 			try { action(); }

@@ -1,7 +1,5 @@
-using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -62,9 +60,25 @@ namespace RefactoringMachine.Tests
 			Assert.Equal(new[] { "Search : 0", "Search : 1" }, searches.Items.Cast<DataRowView>().Select(row => row["Name"].ToString()));
 			searches.SelectedIndex = 0;
 			Click(oRecent, "btnOpen");
-			typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oMain, new object[] { EventArgs.Empty });
+			Activate(oMain);
 
 			Assert.Equal(new[] { "/one", "alpha", "beta" }, new[] { "txtDirectoryPath", "txtExpressionToFind", "txtReplaceWith" }.Select(name => Control<TextBox>(oMain, name).Text));
+		}
+
+		[Fact]
+		public void FoldersChosenInTheDialogsStayWhenTheWindowIsActivatedAgain()
+		{
+			var oMain = Main("/one", "alpha", "beta");
+			Choose(oMain, "/two");
+			Menu(oMain, "openToolStripMenuItem");
+			Activate(oMain);
+			Assert.Equal("/two", Control<TextBox>(oMain, "txtDirectoryPath").Text);
+
+			Control<CheckBox>(oMain, "chkPerformDifferentPlace").Checked = true;
+			Choose(oMain, "/three");
+			Click(oMain, "btnPerformDifferentPlace");
+			Activate(oMain);
+			Assert.Equal("/three", Control<TextBox>(oMain, "txtPerformDifferentPlace").Text);
 		}
 
 		[Fact]
