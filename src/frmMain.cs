@@ -150,8 +150,10 @@ namespace RefactoringMachine
 					try	{
 						// With the copy option on, a successful validation copies the source tree
 						// into the workspace as a side effect. That makes validateReplace(false)
-						// the step that prepares the files before replaceFiles runs.
-						copyToRefactoringWorkspace();
+						// the step that prepares the files before replaceFiles runs, and a copy
+						// that fails stops the replace.
+						if (copyToRefactoringWorkspace() == false)
+							return false;
 					}catch(Exception oExc){
 						// Only failures that escape copyToRefactoringWorkspace reach this catch.
 						// Those come from getRefactoringDirectory or createDirectory, since errors
@@ -554,9 +556,9 @@ namespace RefactoringMachine
 
 		/// <summary>
 		/// Sets LastSearch from the target box first, so the workspace path is derived from what is
-		/// shown even if the box never raised Validated.
+		/// shown even if the box never raised Validated. Returns false when the copy fails.
 		/// </summary>
-		private void copyToRefactoringWorkspace()
+		private bool copyToRefactoringWorkspace()
 		{
 
 			LastSearch.PerformOperationInADifferentPlace = this.txtPerformDifferentPlace.Text;
@@ -569,14 +571,16 @@ namespace RefactoringMachine
 
 			try
 			{
-				// Copy errors are shown here and not rethrown, so validateReplace still returns
-				// true and the replace goes ahead.
+				// Copy errors are shown here and not rethrown; the false returned makes
+				// validateReplace refuse the replace.
 				NOTCelIO.copyDirectory(this.txtDirectoryPath.Text, strRefactoringMachineDirectory, false);
 			}
 			catch (Exception Exc)
 			{
 				MessageBox.Show("I'm having a hard time trying to copy" + (char)10 + (char)13 + Exc.Message);
+				return false;
 			}
+			return true;
 		}
 
 		private void txtPerformDifferentPlace_TextChanged(object sender, System.EventArgs e)
