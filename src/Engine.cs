@@ -104,15 +104,15 @@ namespace RefactoringMachine
 		}
 		
 		public DataSet createResultNotAffectedDataset() {
-			DataSet lDatSetResult   = new DataSet();
-			DataTable lDatTabResult = new DataTable();
+			DataSet lDatSetResultNotAffected   = new DataSet();
+			DataTable lDatTabResultNotAffected = new DataTable();
 			
-			lDatTabResult.TableName = "ResultNotAffected";
-			lDatTabResult.Columns.Add("Name", System.Type.GetType("System.String"));
+			lDatTabResultNotAffected.TableName = "ResultNotAffected";
+			lDatTabResultNotAffected.Columns.Add("Name", System.Type.GetType("System.String"));
     	
-			lDatSetResult.Tables.Add(lDatTabResult);
+			lDatSetResultNotAffected.Tables.Add(lDatTabResultNotAffected);
 			
-			return lDatSetResult;
+			return lDatSetResultNotAffected;
 		}
 		
 		public void verifyFileResultNotAffected() {

@@ -241,17 +241,17 @@ namespace RefactoringMachine
 
 		private void saveFilesNotAffected()
 		{
-			ArrayList alFilesAffected = NOTCelIO.getFilesNotAffected();
+			ArrayList alFilesNotAffected = NOTCelIO.getFilesNotAffected();
 
-			if (alFilesAffected.Count > 0)
+			if (alFilesNotAffected.Count > 0)
 			{
 
 				new Engine().verifyFileResultNotAffected();
-				IEnumerator arrayEnumerator = alFilesAffected.GetEnumerator();
-				DataSet DSResult = new DataSet();
+				IEnumerator arrayEnumerator = alFilesNotAffected.GetEnumerator();
+				DataSet DSResultNotAffected = new DataSet();
 
 				NOTCelIO.createFile("ResultNotAffected.xml");
-				DSResult = new Engine().createResultNotAffectedDataset();
+				DSResultNotAffected = new Engine().createResultNotAffectedDataset();
 
 
 				while (arrayEnumerator.MoveNext())
@@ -259,12 +259,12 @@ namespace RefactoringMachine
 					string value = arrayEnumerator.Current.ToString();
 					if (value.Length > 0)
 					{
-						object[] arFileAffected = { value };
-						DSResult.Tables["ResultNotAffected"].Rows.Add(arFileAffected);
-						DSResult.Tables["ResultNotAffected"].AcceptChanges();
+						object[] arFileNotAffected = { value };
+						DSResultNotAffected.Tables["ResultNotAffected"].Rows.Add(arFileNotAffected);
+						DSResultNotAffected.Tables["ResultNotAffected"].AcceptChanges();
 					}
 				}
-				DSResult.WriteXml("ResultNotAffected.xml");
+				DSResultNotAffected.WriteXml("ResultNotAffected.xml");
 			}
 			// A run that affected every file drops the list of an earlier run, so it is not shown
 			// as this run's.
@@ -281,9 +281,9 @@ namespace RefactoringMachine
 			{
 				new Engine().verifyFilePreviewResult();
 				IEnumerator arrayEnumerator = alFilesAffected.GetEnumerator();
-				DataSet DSResult = new DataSet();
+				DataSet DSPreviewResult = new DataSet();
 				NOTCelIO.createFile("PreviewResult.xml");
-				DSResult = new Engine().createPreviewResultDataset();
+				DSPreviewResult = new Engine().createPreviewResultDataset();
 
 				while (arrayEnumerator.MoveNext())
 				{
@@ -291,11 +291,11 @@ namespace RefactoringMachine
 					if (value.Length > 0)
 					{
 						object[] arFileAffected = { value };
-						DSResult.Tables["PreviewResult"].Rows.Add(arFileAffected);
-						DSResult.Tables["PreviewResult"].AcceptChanges();
+						DSPreviewResult.Tables["PreviewResult"].Rows.Add(arFileAffected);
+						DSPreviewResult.Tables["PreviewResult"].AcceptChanges();
 					}
 				}
-				DSResult.WriteXml("PreviewResult.xml");
+				DSPreviewResult.WriteXml("PreviewResult.xml");
 			}
 			NOTCelIO.clearPreviewFilesAffected();
 		}
