@@ -103,8 +103,6 @@ namespace RefactoringMachine
 		{
 			string strPath = this.txtDirectoryPath.Text;
 			string strDirectoryToPerformOperation = this.txtPerformDifferentPlace.Text;
-			string strExpressionToFind = this.txtExpressionToFind.Text;
-			string strReplaceWith = this.txtReplaceWith.Text;
 
 			if (NOTCelIO.directoryExists(strPath) == false)
 			{
@@ -170,7 +168,6 @@ namespace RefactoringMachine
 
 		private void replaceFiles(bool pBlnPreview, bool pblnReplaceDirectoryName, bool pblnReplaceFileName)
 		{
-			DataRow DRFilter;
 			string strPath = this.txtDirectoryPath.Text;
 			DataSet DSFilter = new DataSet();
 			Engine oEngine = new Engine();
@@ -196,9 +193,8 @@ namespace RefactoringMachine
 				return;
 			}
 
-			foreach (DataRow oItem in DSFilter.Tables["Filter"].Rows)
+			foreach (DataRow DRFilter in DSFilter.Tables["Filter"].Rows)
 			{
-				DRFilter = oItem;
 				// The first column of each filter row is an extension without the dot. For
 				// example, "cs" becomes the pattern "*.cs", and each filter makes a separate pass
 				// over the tree.
