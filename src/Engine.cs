@@ -15,7 +15,7 @@ namespace RefactoringMachine
 			DataSet lDatSetFilter   = new DataSet();
 			DataTable lDatTabFilter = new DataTable();
 			
-			lDatTabFilter.TableName = "Filter";
+			lDatTabFilter.TableName = Constants.FilterTableName;
 			lDatTabFilter.Columns.Add("Name", System.Type.GetType("System.String"));
     	
 			lDatSetFilter.Tables.Add (lDatTabFilter);
@@ -26,11 +26,11 @@ namespace RefactoringMachine
 		public void verifyFileFilter() {
 			// Relative file name, so the file lives in the process working directory; an existing
 			// file is never overwritten, which keeps saved rows across runs.
-			if (! NOTCelIO.fileExists("Filter.xml")) {
+			if (! NOTCelIO.fileExists(Constants.FilterFileName)) {
 				// The file is created empty first and WriteXml then fills it with the empty table,
 				// so a later ReadXml finds the table name and columns.
-				NOTCelIO.createFile("Filter.xml");
-				createFilterDataset().WriteXml("Filter.xml");
+				NOTCelIO.createFile(Constants.FilterFileName);
+				createFilterDataset().WriteXml(Constants.FilterFileName);
 			}
 		}
 		
@@ -38,7 +38,7 @@ namespace RefactoringMachine
 			DataSet lDatSetResult   = new DataSet();
 			DataTable lDatTabResult = new DataTable();
 			
-			lDatTabResult.TableName = "Result";
+			lDatTabResult.TableName = Constants.ResultTableName;
 			lDatTabResult.Columns.Add("Name", System.Type.GetType("System.String"));
     	
 			lDatSetResult.Tables.Add(lDatTabResult);
@@ -47,9 +47,9 @@ namespace RefactoringMachine
 		}
 		
 		public void verifyFileResult() {
-			if (! NOTCelIO.fileExists("Result.xml")) {
-				NOTCelIO.createFile("Result.xml");
-				createResultDataset().WriteXml("Result.xml");
+			if (! NOTCelIO.fileExists(Constants.ResultFileName)) {
+				NOTCelIO.createFile(Constants.ResultFileName);
+				createResultDataset().WriteXml(Constants.ResultFileName);
 			}
 		}
 		
@@ -57,7 +57,7 @@ namespace RefactoringMachine
 			DataSet lDatSetLastSearch   = new DataSet();
 			DataTable lDatTabLastSearch = new DataTable();
 			
-			lDatTabLastSearch.TableName = "LastSearch";
+			lDatTabLastSearch.TableName = Constants.LastSearchTableName;
 			// ID is typed Int32 while the other columns stay strings, so rows read back from the
 			// XML must carry whole numbers there.
 			lDatTabLastSearch.Columns.Add("ID", System.Type.GetType("System.Int32"));
@@ -72,9 +72,9 @@ namespace RefactoringMachine
 		}
 		
 		public void verifyFileLastSearch() {
-			if (! NOTCelIO.fileExists("LastSearch.xml")) {
-				NOTCelIO.createFile("LastSearch.xml");
-				createLastSearchDataset().WriteXml("LastSearch.xml");
+			if (! NOTCelIO.fileExists(Constants.LastSearchFileName)) {
+				NOTCelIO.createFile(Constants.LastSearchFileName);
+				createLastSearchDataset().WriteXml(Constants.LastSearchFileName);
 			}
 		}
 		
@@ -82,7 +82,7 @@ namespace RefactoringMachine
 			DataSet lDatSetPreviewResult   = new DataSet();
 			DataTable lDatTabPreviewResult = new DataTable();
 			
-			lDatTabPreviewResult.TableName = "PreviewResult";
+			lDatTabPreviewResult.TableName = Constants.PreviewResultTableName;
 			lDatTabPreviewResult.Columns.Add("Name", System.Type.GetType("System.String"));
     	
 			lDatSetPreviewResult.Tables.Add(lDatTabPreviewResult);
@@ -91,9 +91,9 @@ namespace RefactoringMachine
 		}
 		
 		public void verifyFilePreviewResult() {
-			if (! NOTCelIO.fileExists("PreviewResult.xml")) {
-				NOTCelIO.createFile("PreviewResult.xml");
-				createPreviewResultDataset().WriteXml("PreviewResult.xml");
+			if (! NOTCelIO.fileExists(Constants.PreviewResultFileName)) {
+				NOTCelIO.createFile(Constants.PreviewResultFileName);
+				createPreviewResultDataset().WriteXml(Constants.PreviewResultFileName);
 			}
 		}
 		
@@ -107,7 +107,7 @@ namespace RefactoringMachine
 			DataSet lDatSetResultNotAffected   = new DataSet();
 			DataTable lDatTabResultNotAffected = new DataTable();
 			
-			lDatTabResultNotAffected.TableName = "ResultNotAffected";
+			lDatTabResultNotAffected.TableName = Constants.ResultNotAffectedTableName;
 			lDatTabResultNotAffected.Columns.Add("Name", System.Type.GetType("System.String"));
     	
 			lDatSetResultNotAffected.Tables.Add(lDatTabResultNotAffected);
@@ -116,9 +116,9 @@ namespace RefactoringMachine
 		}
 		
 		public void verifyFileResultNotAffected() {
-			if (! NOTCelIO.fileExists("ResultNotAffected.xml")) {
-				NOTCelIO.createFile("ResultNotAffected.xml");
-				createResultNotAffectedDataset().WriteXml("ResultNotAffected.xml");
+			if (! NOTCelIO.fileExists(Constants.ResultNotAffectedFileName)) {
+				NOTCelIO.createFile(Constants.ResultNotAffectedFileName);
+				createResultNotAffectedDataset().WriteXml(Constants.ResultNotAffectedFileName);
 			}
 		}
 	}

@@ -183,17 +183,17 @@ namespace RefactoringMachine
 			DSFilter.Reset();
 			// Filter.xml is reread on every run, so edits made in the filter window take effect
 			// without restarting.
-			DSFilter.ReadXml("Filter.xml");
+			DSFilter.ReadXml(Constants.FilterFileName);
 
 			// A file without a "Filter" table means no filters have been added yet. Nothing is
 			// scanned in that case.
-			if (DSFilter.Tables["Filter"] == null)
+			if (DSFilter.Tables[Constants.FilterTableName] == null)
 			{
 				MessageBox.Show("Before start, add the filters");
 				return;
 			}
 
-			foreach (DataRow DRFilter in DSFilter.Tables["Filter"].Rows)
+			foreach (DataRow DRFilter in DSFilter.Tables[Constants.FilterTableName].Rows)
 			{
 				// The first column of each filter row is an extension without the dot. For
 				// example, "cs" becomes the pattern "*.cs", and each filter makes a separate pass
@@ -212,7 +212,7 @@ namespace RefactoringMachine
 				IEnumerator arrayEnumerator = alFilesAffected.GetEnumerator();
 				DataSet DSResult = new DataSet();
 
-				NOTCelIO.createFile("Result.xml");
+				NOTCelIO.createFile(Constants.ResultFileName);
 				DSResult = new Engine().createResultDataset();
 
 
@@ -223,12 +223,12 @@ namespace RefactoringMachine
 					if (value.Length > 0)
 					{
 						object[] arFileAffected = { value };
-						DSResult.Tables["Result"].Rows.Add(arFileAffected);
-						DSResult.Tables["Result"].AcceptChanges();
+						DSResult.Tables[Constants.ResultTableName].Rows.Add(arFileAffected);
+						DSResult.Tables[Constants.ResultTableName].AcceptChanges();
 					}
 
 				}
-				DSResult.WriteXml("Result.xml");
+				DSResult.WriteXml(Constants.ResultFileName);
 			}
 			// The shared affected list is emptied after saving, so it is not carried over into the
 			// next run.
@@ -246,7 +246,7 @@ namespace RefactoringMachine
 				IEnumerator arrayEnumerator = alFilesNotAffected.GetEnumerator();
 				DataSet DSResultNotAffected = new DataSet();
 
-				NOTCelIO.createFile("ResultNotAffected.xml");
+				NOTCelIO.createFile(Constants.ResultNotAffectedFileName);
 				DSResultNotAffected = new Engine().createResultNotAffectedDataset();
 
 
@@ -256,16 +256,16 @@ namespace RefactoringMachine
 					if (value.Length > 0)
 					{
 						object[] arFileNotAffected = { value };
-						DSResultNotAffected.Tables["ResultNotAffected"].Rows.Add(arFileNotAffected);
-						DSResultNotAffected.Tables["ResultNotAffected"].AcceptChanges();
+						DSResultNotAffected.Tables[Constants.ResultNotAffectedTableName].Rows.Add(arFileNotAffected);
+						DSResultNotAffected.Tables[Constants.ResultNotAffectedTableName].AcceptChanges();
 					}
 				}
-				DSResultNotAffected.WriteXml("ResultNotAffected.xml");
+				DSResultNotAffected.WriteXml(Constants.ResultNotAffectedFileName);
 			}
 			// A run that affected every file drops the list of an earlier run, so it is not shown
 			// as this run's.
-			else if (NOTCelIO.fileExists("ResultNotAffected.xml") == true)
-				NOTCelIO.deleteFile("ResultNotAffected.xml");
+			else if (NOTCelIO.fileExists(Constants.ResultNotAffectedFileName) == true)
+				NOTCelIO.deleteFile(Constants.ResultNotAffectedFileName);
 			NOTCelIO.clearFilesNotAffected();
 		}
 
@@ -278,7 +278,7 @@ namespace RefactoringMachine
 				new Engine().verifyFilePreviewResult();
 				IEnumerator arrayEnumerator = alFilesAffected.GetEnumerator();
 				DataSet DSPreviewResult = new DataSet();
-				NOTCelIO.createFile("PreviewResult.xml");
+				NOTCelIO.createFile(Constants.PreviewResultFileName);
 				DSPreviewResult = new Engine().createPreviewResultDataset();
 
 				while (arrayEnumerator.MoveNext())
@@ -287,11 +287,11 @@ namespace RefactoringMachine
 					if (value.Length > 0)
 					{
 						object[] arFileAffected = { value };
-						DSPreviewResult.Tables["PreviewResult"].Rows.Add(arFileAffected);
-						DSPreviewResult.Tables["PreviewResult"].AcceptChanges();
+						DSPreviewResult.Tables[Constants.PreviewResultTableName].Rows.Add(arFileAffected);
+						DSPreviewResult.Tables[Constants.PreviewResultTableName].AcceptChanges();
 					}
 				}
-				DSPreviewResult.WriteXml("PreviewResult.xml");
+				DSPreviewResult.WriteXml(Constants.PreviewResultFileName);
 			}
 			NOTCelIO.clearPreviewFilesAffected();
 		}
@@ -351,10 +351,10 @@ namespace RefactoringMachine
 			DSLastSearch.Reset();
 			DSLastSearch = new Engine().createLastSearchDataset();
 
-			DSLastSearch.ReadXml("LastSearch.xml");
+			DSLastSearch.ReadXml(Constants.LastSearchFileName);
 			// The new index is the number of rows before adding. The first saved search is
 			// therefore "Search : 0", the next "Search : 1", and so on.
-			string strIndex = DSLastSearch.Tables["LastSearch"].Rows.Count.ToString();
+			string strIndex = DSLastSearch.Tables[Constants.LastSearchTableName].Rows.Count.ToString();
 			string strSearchName = "Search : " + strIndex;
 
 
@@ -369,9 +369,9 @@ namespace RefactoringMachine
 			{
 				object[] arLastSearch = { strIndex, strSearchName, strPath, strExpressionToFind, strReplaceWith };
 
-				DSLastSearch.Tables["LastSearch"].Rows.Add(arLastSearch);
-				DSLastSearch.Tables["LastSearch"].AcceptChanges();
-				DSLastSearch.WriteXml("LastSearch.xml");
+				DSLastSearch.Tables[Constants.LastSearchTableName].Rows.Add(arLastSearch);
+				DSLastSearch.Tables[Constants.LastSearchTableName].AcceptChanges();
+				DSLastSearch.WriteXml(Constants.LastSearchFileName);
 
 			}
 		}
@@ -462,9 +462,9 @@ namespace RefactoringMachine
 			NOTCelIO.clearPreviewFilesAffected();
 
 
-			if (NOTCelIO.fileExists("PreviewResult.xml") == true)
+			if (NOTCelIO.fileExists(Constants.PreviewResultFileName) == true)
 			{
-				NOTCelIO.deleteFile("PreviewResult.xml");
+				NOTCelIO.deleteFile(Constants.PreviewResultFileName);
 			}
 
 			if (validateReplace(true) == false)
@@ -598,12 +598,12 @@ namespace RefactoringMachine
 		{
 			txtLastFilesAffected.Text = string.Empty;
 
-			if (NOTCelIO.fileExists("Result.xml") == true)
+			if (NOTCelIO.fileExists(Constants.ResultFileName) == true)
 			{
 				this.DSResult = new Engine().createResultDataset();
-				this.DSResult.ReadXml("Result.xml");
+				this.DSResult.ReadXml(Constants.ResultFileName);
 
-				IEnumerator oEnumerator = this.DSResult.Tables["Result"].Rows.GetEnumerator();
+				IEnumerator oEnumerator = this.DSResult.Tables[Constants.ResultTableName].Rows.GetEnumerator();
 
 				this.txtLastFilesAffected.Text = this.txtLastFilesAffected.Text + "------------------------------------- Files affected -------------------------------------" + (char)13 + (char)10;
 
@@ -613,12 +613,12 @@ namespace RefactoringMachine
 				}
 			}
 
-			if (NOTCelIO.fileExists("ResultNotAffected.xml") == true)
+			if (NOTCelIO.fileExists(Constants.ResultNotAffectedFileName) == true)
 			{
 				this.DSResultNotAffected = new Engine().createResultNotAffectedDataset();
-				this.DSResultNotAffected.ReadXml("ResultNotAffected.xml");
+				this.DSResultNotAffected.ReadXml(Constants.ResultNotAffectedFileName);
 
-				IEnumerator oEnumerator = this.DSResultNotAffected.Tables["ResultNotAffected"].Rows.GetEnumerator();
+				IEnumerator oEnumerator = this.DSResultNotAffected.Tables[Constants.ResultNotAffectedTableName].Rows.GetEnumerator();
 
 				this.txtLastFilesAffected.Text = this.txtLastFilesAffected.Text + "------------------------------------- Files not affected -------------------------------------" + (char)13 + (char)10;
 
@@ -637,12 +637,12 @@ namespace RefactoringMachine
 		{
 			txtLastFilesAffected.Text = string.Empty;
 
-			if (NOTCelIO.fileExists("PreviewResult.xml") == true)
+			if (NOTCelIO.fileExists(Constants.PreviewResultFileName) == true)
 			{
 				this.DSPreviewResult = new Engine().createPreviewResultDataset();
-				this.DSPreviewResult.ReadXml("PreviewResult.xml");
+				this.DSPreviewResult.ReadXml(Constants.PreviewResultFileName);
 
-				IEnumerator oEnumerator = this.DSPreviewResult.Tables["PreviewResult"].Rows.GetEnumerator();
+				IEnumerator oEnumerator = this.DSPreviewResult.Tables[Constants.PreviewResultTableName].Rows.GetEnumerator();
 
 				this.txtLastFilesAffected.Text = this.txtLastFilesAffected.Text + "------------------------------------- These fles will be affected -------------------------------------" + (char)13 + (char)10;
 
