@@ -359,9 +359,7 @@ namespace RefactoringMachine
 
 
 
-			// Uses non-short-circuit & on bools. All three lengths are evaluated, and the result
-			// is the same as with &&.
-			if (!(strPath.Length > 0 & strExpressionToFind.Length > 0 & strReplaceWith.Length > 0))
+			if (!(strPath.Length > 0 && strExpressionToFind.Length > 0 && strReplaceWith.Length > 0))
 			{
 				MessageBox.Show("Path, ExpressionToFind, ReplaceWith must be filled");
 			}
